@@ -1,0 +1,34 @@
+using UnityEngine;
+
+public class ParashuteRotationScript : MonoBehaviour
+{
+    Vector3 _startPosition;
+
+    [SerializeField]
+    private float rotatioinSpeedMin = 6f;
+    [SerializeField]
+    private float rotatioinSpeedMax = 18f;
+
+    [SerializeField]
+    float RandomNumber = 6;
+
+
+    void Awake()
+    {
+        // Replaces the serialized value, so each parachute gets its own swing amplitude.
+        RandomNumber = Random.Range(rotatioinSpeedMin, rotatioinSpeedMax);
+    }
+
+    void Start()
+    {
+        _startPosition = transform.position;
+    }
+
+    void FixedUpdate()
+    {
+        Debug.Log("Parachute rotation is activated" + gameObject.name);
+        // Z tilts up to RandomNumber degrees each way, on top of _startPosition used as Euler
+        // angles.
+        transform.localRotation = Quaternion.Euler(_startPosition + new Vector3(0, 0, Mathf.Sin(Time.time) * RandomNumber));
+    }
+}

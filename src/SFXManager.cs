@@ -1,0 +1,33 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+public class SFXManager : MonoBehaviour
+{
+
+
+    AudioSource audioSource;
+
+    void Awake()
+    {
+        audioSource=GetComponent<AudioSource>();
+    }
+
+    private void FixedUpdate()
+    {
+        // Mute is resynced every physics step, but only while the scene at build index 0 is
+        // active.
+        if (SceneManager.GetActiveScene().buildIndex == 0)
+        {
+            SetAudioSounce();
+        }
+    }
+
+
+    void SetAudioSounce()
+    {
+        audioSource.mute = !AudioManager.mInstance.GetSoundOnOff();
+    }
+
+
+
+
+}
