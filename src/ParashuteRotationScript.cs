@@ -21,14 +21,13 @@ public class ParashuteRotationScript : MonoBehaviour
 
     void Start()
     {
-        _startPosition = transform.position;
+        _startPosition = transform.localRotation.eulerAngles;
     }
 
     void FixedUpdate()
     {
         Debug.Log("Parachute rotation is activated" + gameObject.name);
-        // Z tilts up to RandomNumber degrees each way, on top of _startPosition used as Euler
-        // angles.
+        // Z tilts up to RandomNumber degrees each way, on top of the rotation it started with.
         transform.localRotation = Quaternion.Euler(_startPosition + new Vector3(0, 0, Mathf.Sin(Time.time) * RandomNumber));
     }
 }

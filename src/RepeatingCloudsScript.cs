@@ -31,7 +31,7 @@ public class RepeatingCloudsScript : MonoBehaviour
     }
     private void RepositionBackground()
     {
-        Vector2 background = new Vector2(startPosition.x, startPosition.y);
+        Vector3 background = new Vector3(startPosition.x, startPosition.y, startPosition.z);
         transform.position = background;
     }
 

@@ -37,7 +37,7 @@ public class ScrollingObjectNew : MonoBehaviour
 
     internal void StartMove(float scrollSpeed)
     {
-        rb2d.velocity = new Vector2(0, Objectspeed);
+        rb2d.velocity = new Vector2(0, scrollSpeed);
     }
 
 }

@@ -31,12 +31,10 @@ public class VignettePulse : MonoBehaviour
         m_Vignette = ScriptableObject.CreateInstance<Vignette>();
 
         Vector2 vec = new Vector2(0.46f, 0.26f);
-        Vector2Parameter vector2Parameter = new Vector2Parameter();
-        vector2Parameter.value = vec;
-        m_Vignette.center = vector2Parameter;
+        m_Vignette.center.Override(vec);
         
-        Color color = new Color(98, 81, 140);
-        m_Vignette.color.value = new Color(98, 81, 140);
+        Color color = new Color(98 / 255f, 81 / 255f, 140 / 255f);
+        m_Vignette.color.Override(color);
 
         m_Vignette.smoothness.Override(0.712f);
         m_Vignette.roundness.Override(1);
@@ -65,9 +63,8 @@ public class VignettePulse : MonoBehaviour
     public void FadeIn()
     {
         Vector2 vec = new Vector2(-1f, -1f);
-        Vector2Parameter vector2Parameter = new Vector2Parameter();
-        vector2Parameter.value = vec;
-        m_Vignette.center = vector2Parameter;
+        m_Vignette.center.Override(vec);
+        StopAllCoroutines();
         StartCoroutine(fadeIn());
     }
 

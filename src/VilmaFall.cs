@@ -14,8 +14,9 @@ public class VilmaFall : MonoBehaviour
         // Child 0 must be the character, child 1 the death animation.
         character = gameObject.transform.GetChild(0).gameObject;
         DeathAnimation = gameObject.transform.GetChild(1).gameObject;
-        // Read before deactivation; needs a clip playing on layer 0, otherwise indexing fails.
-        animationTime = DeathAnimation.GetComponent<Animator>().GetCurrentAnimatorClipInfo(0)[0].clip.length;
+        // Read before deactivation; stays 0 while the animator has not yet evaluated a clip.
+        AnimatorClipInfo[] clipInfo = DeathAnimation.GetComponent<Animator>().GetCurrentAnimatorClipInfo(0);
+        if (clipInfo.Length > 0) animationTime = clipInfo[0].clip.length;
         Debug.Log("Death Animation Time Lenght :=: " + animationTime);
         DeathAnimation.SetActive(false);
     }

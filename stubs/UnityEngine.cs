@@ -154,7 +154,7 @@ namespace UnityEngine
         internal override void Switch(bool value)
         {
             if (!awoken) return;
-            if (!value) Engine.routines.RemoveAll(routine => routine.owner == this);
+            if (!value) StopAllCoroutines();
             Send(value ? "OnEnable" : "OnDisable");
         }
 
@@ -172,6 +172,8 @@ namespace UnityEngine
             Engine.routines.Add(started);
             started.Step();
         }
+
+        public void StopAllCoroutines() => Engine.routines.RemoveAll(routine => routine.owner == this);
 
         public void Invoke(string methodName, float time)
         {
@@ -349,7 +351,8 @@ namespace UnityEngine
         public AnimationClip clip;
     }
 
-    // Its clips are blank placeholders by name and length; the first plays at start.
+    // Its clips are blank placeholders by name and length; the first plays at start, but no clip is
+    // current until the first frame evaluates it.
     public class Animator : Behaviour
     {
         public AnimationClip[] clips = new AnimationClip[0];
@@ -359,7 +362,7 @@ namespace UnityEngine
 
         public void Play(string stateName) { playing = stateName; }
 
-        public AnimatorClipInfo[] GetCurrentAnimatorClipInfo(int layerIndex) =>
+        public AnimatorClipInfo[] GetCurrentAnimatorClipInfo(int layerIndex) => Engine.frame == 0 ? new AnimatorClipInfo[0] :
             clips.Where(clip => clip.name == state).Select(clip => new AnimatorClipInfo { clip = clip }).ToArray();
     }
 

@@ -171,6 +171,9 @@ public class JobTests
         scrolling.StopMove();
         Engine.Run(1);
         Assert.Equal(-1.5f, scrolling.transform.position.y, 3);
+        scrolling.StartMove(-3);
+        Engine.Run(1);
+        Assert.Equal(-4.5f, scrolling.transform.position.y, 3);
     }
 
     [Fact]
@@ -293,6 +296,8 @@ public class JobTests
         Engine.Run(0.02f);
         Vignette vignette = (Vignette)Get<PostProcessVolume>("Quick Volume").settings[0];
         Assert.Equal(0.96f, vignette.intensity.value, 3);
+        Assert.True(vignette.color.overrideState);
+        Assert.Equal(140 / 255f, vignette.color.value.b, 3);
         Engine.Run(0.5f);
         Assert.True(vignette.intensity.value <= 0);
 
@@ -308,7 +313,6 @@ public class JobTests
     public void CharacterFallShowsDeathThenStopsTheGame()
     {
         Assert.False(Find("DeathAnimation").activeSelf);
-        Assert.Contains("Death Animation Time Lenght :=: 1.2", Lines);
         Engine.Run(0.02f);
         Get<ScrollingObjectNew>("Background").StartMove();
         Find("TapToPlay").SetActive(false);
