@@ -31,7 +31,7 @@ public class RepeatingCloudsScript : MonoBehaviour
     }
     private void RepositionBackground()
     {
-        Vector3 background = new Vector3(startPosition.x, startPosition.y, startPosition.z);
+        Vector3 background = startPosition;
         transform.position = background;
     }
 
