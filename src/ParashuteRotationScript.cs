@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class ParashuteRotationScript : MonoBehaviour
 {
-    Vector3 _startPosition;
+    Vector3 _startRotation;
 
     [SerializeField]
     private float rotatioinSpeedMin = 6f;
@@ -21,13 +21,13 @@ public class ParashuteRotationScript : MonoBehaviour
 
     void Start()
     {
-        _startPosition = transform.localRotation.eulerAngles;
+        _startRotation = transform.localRotation.eulerAngles;
     }
 
     void FixedUpdate()
     {
         Debug.Log("Parachute rotation is activated" + gameObject.name);
         // Z tilts up to RandomNumber degrees each way, on top of the rotation it started with.
-        transform.localRotation = Quaternion.Euler(_startPosition + new Vector3(0, 0, Mathf.Sin(Time.time) * RandomNumber));
+        transform.localRotation = Quaternion.Euler(_startRotation + new Vector3(0, 0, Mathf.Sin(Time.time) * RandomNumber));
     }
 }
