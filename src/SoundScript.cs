@@ -15,16 +15,16 @@ public class SoundScript : MonoBehaviour
 
     public void SetSoundOnOff()
     {
-        // IsOn is true when the stored value is 0, which mutes every source; a missing key reads
+        // isMuted is true when the stored value is 0, which mutes every source; a missing key reads
         // as 1, sound playing.
-        bool IsOn = PlayerPrefs.GetInt(WC_SOUND_ON_OFF, 1) == 0 ? true : false;
+        bool isMuted = PlayerPrefs.GetInt(WC_SOUND_ON_OFF, 1) == 0 ? true : false;
 
         foreach (AudioSource source in audioSources)
         {
-            source.mute = IsOn;
+            source.mute = isMuted;
         }
 
-        if (IsOn)
+        if (isMuted)
         {
             gameObject.GetComponent<Image>().sprite = SpriteSoundOff;
         }
@@ -40,21 +40,21 @@ public class SoundScript : MonoBehaviour
 
         // Flips the stored state, applies it to every source and saves it; muted shows
         // SpriteSoundOff.
-        bool IsOn = PlayerPrefs.GetInt(WC_SOUND_ON_OFF, 1) == 0 ? true : false;
+        bool isMuted = PlayerPrefs.GetInt(WC_SOUND_ON_OFF, 1) == 0 ? true : false;
 
-        Debug.Log("Sound :=: BEFORE :=: " + IsOn.ToString());
+        Debug.Log("Sound :=: BEFORE :=: " + isMuted.ToString());
 
-        IsOn = !IsOn;
+        isMuted = !isMuted;
 
-        Debug.Log("Sound :=: AFTER :=: " + IsOn.ToString());
+        Debug.Log("Sound :=: AFTER :=: " + isMuted.ToString());
 
         foreach (AudioSource source in audioSources)
         {
 
-            source.mute = IsOn;
+            source.mute = isMuted;
         }
 
-        if (IsOn == true)
+        if (isMuted == true)
         {
             gameObject.GetComponent<Image>().sprite = SpriteSoundOff;
             PlayerPrefs.SetInt(WC_SOUND_ON_OFF, 0);
