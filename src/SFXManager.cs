@@ -17,12 +17,12 @@ public class SFXManager : MonoBehaviour
         // active.
         if (SceneManager.GetActiveScene().buildIndex == 0)
         {
-            SetAudioSounce();
+            SetAudioSource();
         }
     }
 
 
-    void SetAudioSounce()
+    void SetAudioSource()
     {
         audioSource.mute = !AudioManager.mInstance.GetSoundOnOff();
     }

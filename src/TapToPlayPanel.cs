@@ -39,7 +39,7 @@ public class TapToPlayPanel : MonoBehaviour
     {
         
 
-        StartCoroutine(EnableCLick());
+        StartCoroutine(EnableClick());
     }
 
     void Update()
@@ -54,7 +54,7 @@ public class TapToPlayPanel : MonoBehaviour
     /// Waits in real time so the delay still counts while timeScale is 0; the Button must start
     /// non-interactable for it to matter.
     /// </summary>
-    IEnumerator EnableCLick()
+    IEnumerator EnableClick()
     {
         // Задержка перед включением кнопки 
 
