@@ -21,9 +21,8 @@ public class RepeatingBackground : MonoBehaviour
     }
     private void RepositionBackground()
     {
-        Vector2 groundOffset = new Vector2(0, startPosition.y);
         // Once below endPosition.y, jumps back to startPosition.y; the Vector2 resets x and z to
         // 0.
-        transform.position = groundOffset;
+        transform.position = new Vector2(0, startPosition.y);
     }
 }

@@ -31,8 +31,7 @@ public class RepeatingCloudsScript : MonoBehaviour
     }
     private void RepositionBackground()
     {
-        Vector3 background = startPosition;
-        transform.position = background;
+        transform.position = startPosition;
     }
 
     public void StartMove()

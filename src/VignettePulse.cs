@@ -30,11 +30,9 @@ public class VignettePulse : MonoBehaviour
     {    
         m_Vignette = ScriptableObject.CreateInstance<Vignette>();
 
-        Vector2 vec = new Vector2(0.46f, 0.26f);
-        m_Vignette.center.Override(vec);
+        m_Vignette.center.Override(new Vector2(0.46f, 0.26f));
         
-        Color color = new Color(98 / 255f, 81 / 255f, 140 / 255f);
-        m_Vignette.color.Override(color);
+        m_Vignette.color.Override(new Color(98 / 255f, 81 / 255f, 140 / 255f));
 
         m_Vignette.smoothness.Override(0.712f);
         m_Vignette.roundness.Override(1);
@@ -62,8 +60,7 @@ public class VignettePulse : MonoBehaviour
 
     public void FadeIn()
     {
-        Vector2 vec = new Vector2(-1f, -1f);
-        m_Vignette.center.Override(vec);
+        m_Vignette.center.Override(new Vector2(-1f, -1f));
         StopAllCoroutines();
         StartCoroutine(fadeIn());
     }
