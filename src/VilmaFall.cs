@@ -26,7 +26,7 @@ public class VilmaFall : MonoBehaviour
         Handheld.Vibrate();
         Debug.Log("Death Animation Time Lenght :=: " + animationTime);
         // Zero alpha hides the sprites without deactivating the character.
-        Color color = new Color(0, 0, 0, 0);
+        Color color = Color.clear;
         character.GetComponent<SpriteRenderer>().color = color;
         character.transform.GetChild(2).GetComponent<SpriteRenderer>().color = color;
         character.transform.GetChild(3).GetComponent<SpriteRenderer>().color = color;

@@ -258,6 +258,7 @@ namespace UnityEngine
         public float r, g, b, a;
         public Color(float r, float g, float b) : this(r, g, b, 1) { }
         public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
+        public static Color clear => new Color(0, 0, 0, 0);
     }
 
     public static class Mathf
