@@ -7,13 +7,13 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// One test a job of shared/JOBS.md, each a new run of the start's main scene on the engine
-// stand-in, with no saved PlayerPrefs.
-public class JobTests
+// Each test plays a new run of the start's main scene on the engine stand-in, with no saved
+// PlayerPrefs.
+public class GameTests
 {
     readonly StringWriter output = new StringWriter();
 
-    public JobTests()
+    public GameTests()
     {
         Console.SetOut(output);
         Engine.Reset();
